@@ -797,10 +797,9 @@ namespace AllInOneWordGame
 			
 			for (int i = 1; i < levelNumber; i++) {
 			
-				// Themes are looked up by level number, so index 0 is never used and i must stay
-				// below 30 for these lists. A pack other than "1" to "4" leaves the list empty and
-				// any level throws.
-				databaseManager.PutUserDataInDB (pMode, pDiff, pPack, "" + crosswordEPackTheme [i], star, time);
+				// Level i is the theme at index i-1. A pack other than "1" to "4" leaves the list
+				// empty and any level throws.
+				databaseManager.PutUserDataInDB (pMode, pDiff, pPack, "" + crosswordEPackTheme [i - 1], star, time);
 			}
 		}
 
