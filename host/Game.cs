@@ -167,7 +167,8 @@ namespace AllInOneWordGame.Host
             }
             else if (text != null && !isButtonLabel)
             {
-                shown.Append(go.name + " \"" + text.text + "\"\n");
+                // A lone "Text" is named by what holds it.
+                shown.Append((go.name == "Text" && go.transform.parent != null ? go.transform.parent.name + "/" : string.Empty) + go.name + " \"" + text.text + "\"" + (text.color.ToString() == Color.white.ToString() ? string.Empty : " " + text.color) + "\n");
             }
             else if (textMesh != null)
             {

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AllInOneWordGame;
+using AllInOneWordGame.Host;
+using Microsoft.Data.Sqlite;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The engine's state is static: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AllInOneWordGame.Tests
+{
+    /// <summary>
+    /// Plays the game through the host, as a user would, on a data folder of its own.
+    /// </summary>
+    public static class Play
+    {
+        /// <summary>
+        /// A new install: an empty data folder, no network, nothing bought.
+        /// </summary>
+        public static void NewInstall()
+        {
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "wordgame-tests", Guid.NewGuid().ToString());
+            Application.internetReachability = NetworkReachability.NotReachable;
+            Application.openedURLs.Clear();
+            IAPManager.isPackBought = false;
+            IAPManager.inAppId = string.Empty;
+        }
+
+        /// <summary>
+        /// Starts the program on the current data folder and waits past the splash screen.
+        /// </summary>
+        public static void Launch()
+        {
+            Game.Boot();
+            Game.Frames(3.5f);
+        }
+
+        public static void Run(params string[] lines)
+        {
+            foreach (string line in lines)
+            {
+                Game.Run(line);
+            }
+        }
+
+        /// <summary>
+        /// A new install, onboarded in English, on the home screen.
+        /// </summary>
+        public static void Home()
+        {
+            NewInstall();
+            Launch();
+            Run("click Language_english");
+        }
+
+        /// <summary>
+        /// From home to a level of a pack.
+        /// </summary>
+        public static void Level(string game, string pack, int level)
+        {
+            Run("click GamePlay_" + game, "click Pack_" + pack, "click Level_" + level);
+        }
+
+        public static string Scene
+        {
+            get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
+        }
+
+        public static GameObject Find(string name)
+        {
+            return GameObject.Find(name);
+        }
+
+        public static string TextOf(string name)
+        {
+            return Find(name).GetComponentInChildren<Text>().text;
+        }
+
+        public static bool CanClick(string name)
+        {
+            Button button = Find(name).GetComponent<Button>();
+            return button.enabled && button.interactable;
+        }
+
+        public static List<string> Events
+        {
+            get { return MyJSONCalls.Instance.events; }
+        }
+
+        /// <summary>
+        /// The rows of the player's level results: level, stars, time.
+        /// </summary>
+        public static List<string> UserRows(string game)
+        {
+            List<string> rows = new List<string>();
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Application.persistentDataPath, "AllInOneWordGame.db") + ";Pooling=False"))
+            {
+                connection.Open();
+                SqliteCommand command = connection.CreateCommand();
+                command.CommandText = "SELECT mode, difficulty, pack, level, stars, time FROM user_data WHERE game = $game ORDER BY mode, difficulty, pack, level";
+                command.Parameters.AddWithValue("$game", game);
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rows.Add(reader.GetString(0) + "/" + reader.GetString(1) + "/" + reader.GetString(2) + "/" + reader.GetString(3) + ":" + reader.GetInt32(4) + "," + reader.GetInt32(5));
+                    }
+                }
+            }
+            return rows;
+        }
+    }
+}
