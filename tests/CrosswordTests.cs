@@ -35,11 +35,7 @@ namespace AllInOneWordGame.Tests
             Assert.Equal(8, MainCamera.orthographicSize);
             Assert.Null(Play.Find("LevelCompletePanel"));
             Play.Run("wait 2.5");
-            Assert.NotEqual(string.Empty, Play.TextOf("Title"));
-            Assert.True(Play.Find("Star_3").transform.Find("Fill").gameObject.activeSelf);
-            Assert.Equal(2, PreferenceManager.GetPackStatus("english", "crossword", "classic", "general", 1, 1));
-            Assert.Equal(new[] { "classic/general/1/1:3," + Crossword.LoadLevel.time }, Play.UserRows("crossword"));
-            Assert.Equal(100 + ConfigManager.CROSSWORD_GENERAL_COINS, PreferenceManager.GetCoinsCount());
+            Play.AssertFirstClear("crossword", "classic", "general", ConfigManager.CROSSWORD_GENERAL_COINS, Crossword.LoadLevel.time);
 
             Play.Run("click Level", "click Level_1", solveNorthEast[0], solveNorthEast[1], "wait 1.5");
             Assert.True(Play.Find("LevelCompletePanel").activeSelf);

@@ -113,5 +113,19 @@ namespace AllInOneWordGame.Tests
             }
             return rows;
         }
+
+        /// <summary>
+        /// The first clear of level 1 of pack 1: the panel with a title and three stars, the pack
+        /// status at level 2, the game's coins added to the first-time 100 and one result row.
+        /// </summary>
+        public static void AssertFirstClear(string game, string mode, string difficulty, int coins, int time)
+        {
+            Assert.True(Find("LevelCompletePanel").activeSelf);
+            Assert.NotEqual(string.Empty, TextOf("Title"));
+            Assert.True(Find("Star_3").transform.Find("Fill").gameObject.activeSelf);
+            Assert.Equal(2, PreferenceManager.GetPackStatus("english", game, mode, difficulty, 1, 1));
+            Assert.Equal(100 + coins, PreferenceManager.GetCoinsCount());
+            Assert.Equal(new[] { mode + "/" + difficulty + "/1/1:3," + time }, UserRows(game));
+        }
     }
 }

@@ -18,11 +18,7 @@ namespace AllInOneWordGame.Tests
 
             Play.Run("click Word_to", "click Word_read", "click Word_books");
             Assert.Equal(5, answer.childCount);
-            Assert.True(Play.Find("LevelCompletePanel").activeSelf);
-            Assert.True(Play.Find("Star_3").transform.Find("Fill").gameObject.activeSelf);
-            Assert.Equal(2, PreferenceManager.GetPackStatus("english", "sentencemaster", "classic", "easy", 1, 1));
-            Assert.Equal(100 + ConfigManager.SENTENCEMASTER_EASY_COINS, PreferenceManager.GetCoinsCount());
-            Assert.Equal(new[] { "classic/easy/1/1:3," + SentenceMaster.LoadLevel.time }, Play.UserRows("sentencemaster"));
+            Play.AssertFirstClear("sentencemaster", "classic", "easy", ConfigManager.SENTENCEMASTER_EASY_COINS, SentenceMaster.LoadLevel.time);
         }
 
         [Fact]

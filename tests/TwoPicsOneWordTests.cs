@@ -43,14 +43,10 @@ namespace AllInOneWordGame.Tests
             Tap("E");
             Assert.Equal("KE", Slots());
             Tap("Y");
-            Play.Run("wait 2");
+            Play.Run("wait 3.5");
             Assert.Equal(new Color(1, 1, 0, 1).ToString(), Play.Find("AnswerLetter_0").GetComponentInChildren<Text>().color.ToString());
             Assert.False(Play.CanClick("Button_Hints_CoinBased") || Play.CanClick("Button_ShareLevelPic"));
-            Assert.True(Play.Find("LevelCompletePanel").activeSelf);
-            Assert.NotEqual(string.Empty, Play.TextOf("Title"));
-            Assert.Equal(2, PreferenceManager.GetPackStatus("english", "twopicsoneword", "classic", "general", 1, 1));
-            Assert.Equal(100 + ConfigManager.TWOPICSONEWORD_GENERAL_COINS, PreferenceManager.GetCoinsCount());
-            Assert.Equal(new[] { "classic/general/1/1:3," + TwoPicsOneWord.LoadLevel.time }, Play.UserRows("twopicsoneword"));
+            Play.AssertFirstClear("twopicsoneword", "classic", "general", ConfigManager.TWOPICSONEWORD_GENERAL_COINS, TwoPicsOneWord.LoadLevel.time);
         }
 
         [Fact]

@@ -33,12 +33,7 @@ namespace AllInOneWordGame.Tests
             {
                 Find(word);
             }
-            Assert.True(Play.Find("LevelCompletePanel").activeSelf);
-            Assert.NotEqual(string.Empty, Play.TextOf("Title"));
-            Assert.True(Play.Find("Star_3").transform.Find("Fill").gameObject.activeSelf);
-            Assert.Equal(2, PreferenceManager.GetPackStatus("english", "wordsearch", "classic", "general", 1, 1));
-            Assert.Equal(100 + ConfigManager.WORDSEARCH_GENERAL_COINS, PreferenceManager.GetCoinsCount());
-            Assert.Equal(new[] { "classic/general/1/1:3," + WordSearch.LoadLevel.time }, Play.UserRows("wordsearch"));
+            Play.AssertFirstClear("wordsearch", "classic", "general", ConfigManager.WORDSEARCH_GENERAL_COINS, WordSearch.LoadLevel.time);
         }
 
         [Fact]
