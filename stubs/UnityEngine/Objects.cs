@@ -88,7 +88,6 @@ namespace UnityEngine
                 }
             }
             copy.activeSelf = true;
-            copy.transform.localParent = null;
             if (parent != null)
             {
                 copy.transform.SetParentLocal(parent);
@@ -132,7 +131,7 @@ namespace UnityEngine
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object value = field.GetValue(component);
-                    if (value != null && field.Name != "gameObjectField" && map.TryGetValue(value, out object mapped))
+                    if (value != null && map.TryGetValue(value, out object mapped))
                     {
                         field.SetValue(component, mapped);
                     }
