@@ -31,16 +31,17 @@ namespace AllInOneWordGame
         {
             currentLanguageSelected = language;
             myLanguage = ConfigManager.MYLANGUAGE[ConfigManager.LANGUAGES_UI.IndexOf(language)];
+            Font font = (Font)Resources.Load(myLanguage.GetFontPath());
 
             foreach (CredentialsGamePlayButton gamePlayButton in gamePlayButtons)
             {
                 Text title = gamePlayButton.GetComponentInChildren<Text>();
-                title.font = (Font)Resources.Load(myLanguage.GetFontPath());
+                title.font = font;
                 title.text = myLanguage.GetGameTitle(gamePlayButton.gamePlayName);
             }
             if (todaysLevelText != null)
             {
-                todaysLevelText.font = (Font)Resources.Load(myLanguage.GetFontPath());
+                todaysLevelText.font = font;
                 todaysLevelText.text = myLanguage.GetTodaysLevelText();
             }
             if (totalHintsText != null)
