@@ -10,16 +10,33 @@ namespace AllInOneWordGame.Host
     public static class Scenes
     {
         /// <summary>
-        /// The packs each game's pack selection offers: mode, difficulty, number, default status
-        /// and, for a paid pack, its store id.
+        /// The packs each language's games offer in pack selection: mode, difficulty, number,
+        /// default status and, for a paid pack, its store id.
         /// </summary>
-        private static readonly Dictionary<string, (string mode, string difficulty, int number, int status, string inAppId)[]> packs =
-            new Dictionary<string, (string, string, int, int, string)[]>
+        private static readonly Dictionary<string, Dictionary<string, (string mode, string difficulty, int number, int status, string inAppId)[]>> packs =
+            new Dictionary<string, Dictionary<string, (string, string, int, int, string)[]>>
         {
-            { "crossword", new[] { ("classic", "general", 1, 1, ""), ("classic", "general", 2, 0, ""), ("theme", "general", 1, 1, "") } },
-            { "wordsearch", new[] { ("classic", "general", 1, 1, "") } },
-            { "sentencemaster", new[] { ("classic", "easy", 1, 1, "") } },
-            { "twopicsoneword", new[] { ("classic", "general", 1, 1, ""), ("paid", "general", 1, 1, "paidpack1") } }
+            { "english", new Dictionary<string, (string, string, int, int, string)[]>
+            {
+                { "crossword", new[] { ("classic", "general", 1, 1, ""), ("classic", "general", 2, 0, ""), ("theme", "general", 1, 1, "") } },
+                { "wordsearch", new[] { ("classic", "general", 1, 1, "") } },
+                { "sentencemaster", new[] { ("classic", "easy", 1, 1, "") } },
+                { "twopicsoneword", new[] { ("classic", "general", 1, 1, ""), ("paid", "general", 1, 1, "paidpack1") } }
+            } },
+            { "marathi", new Dictionary<string, (string, string, int, int, string)[]>
+            {
+                { "crossword", new[] { ("classic", "easy", 1, 1, ""), ("classic", "easy", 2, 0, "") } },
+                { "wordsearch", new[] { ("classic", "general", 1, 1, "") } },
+                { "sentencemaster", new[] { ("classic", "easy", 1, 1, "") } },
+                { "twopicsoneword", new[] { ("classic", "general", 1, 1, "") } }
+            } },
+            { "hindi", new Dictionary<string, (string, string, int, int, string)[]>
+            {
+                { "crossword", new[] { ("classic", "general", 1, 1, "") } },
+                { "wordsearch", new[] { ("classic", "general", 1, 1, "") } },
+                { "sentencemaster", new[] { ("classic", "easy", 1, 1, "") } },
+                { "twopicsoneword", new[] { ("classic", "general", 1, 1, "") } }
+            } }
         };
 
         public static void Build(string sceneName)
@@ -115,7 +132,7 @@ namespace AllInOneWordGame.Host
             UIManager_HomeScene home = Obj("UIManager").AddComponent<UIManager_HomeScene>();
             LanguageButtons(home);
             List<CredentialsGamePlayButton> gamePlayButtons = new List<CredentialsGamePlayButton>();
-            foreach (string game in packs.Keys)
+            foreach (string game in packs["english"].Keys)
             {
                 CredentialsGamePlayButton gamePlayButton = Btn("GamePlay_" + game, null, string.Empty, home.OnGamePlayButtonClick).gameObject.AddComponent<CredentialsGamePlayButton>();
                 gamePlayButton.gamePlayName = game;
@@ -148,7 +165,7 @@ namespace AllInOneWordGame.Host
         {
             UIManager_PackSelection packSelection = Obj("UIManager").AddComponent<UIManager_PackSelection>();
             MyLanguage language = UIManager_HomeScene.myLanguage;
-            foreach ((string mode, string difficulty, int number, int status, string inAppId) in packs[UIManager_HomeScene.currentGamePlaySelected])
+            foreach ((string mode, string difficulty, int number, int status, string inAppId) in packs[UIManager_HomeScene.currentLanguageSelected][UIManager_HomeScene.currentGamePlaySelected])
             {
                 bool isPaid = inAppId != string.Empty;
                 Button packButton = Btn("Pack_" + mode + "_" + difficulty + "_" + number, null,

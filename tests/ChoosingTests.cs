@@ -68,5 +68,25 @@ namespace AllInOneWordGame.Tests
             Assert.Equal("today", UIManager_PackSelection.currentGameModeSelected);
             Assert.Contains("DailyLevel: Today's Level - marathi_crossword : Level Loaded", Play.Events);
         }
+
+        [Fact]
+        public void MarathiAndHindiOfferTheirOwnPacks()
+        {
+            Play.NewInstall();
+            PlayerPrefs.SetInt("Completedlevel", 50);
+            PlayerPrefs.Save();
+            Play.Launch();
+            Play.Run("click Language_marathi", "click GamePlay_crossword", "click Pack_classic_easy_1");
+            Assert.True(Play.CanClick("Level_1"));
+            Assert.True(Play.CanClick("Level_2"));
+            Play.Run("click Level_2");
+            Assert.Contains("marathi_crossword: classic_easy_Pack-1 : Level-2 Loaded", Play.Events);
+
+            Play.Home();
+            Play.Run("click Language_hindi");
+            Play.Level("sentencemaster", "classic_easy_1", 1);
+            Assert.Equal("hindi", UIManager_HomeScene.currentLanguageSelected);
+            Assert.NotNull(Play.Find("Word_BOOKS"));
+        }
     }
 }
