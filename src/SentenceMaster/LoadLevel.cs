@@ -46,13 +46,14 @@ namespace AllInOneWordGame.SentenceMaster
                 shuffledWords[j] = word;
             }
 
+            Font font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
             foreach (string word in shuffledWords)
             {
                 GameObject tile = Instantiate(wordTilePrefab, wordTilesHolder.transform);
                 tile.name = "Tile_" + word;
                 Button wordButton = tile.GetComponentInChildren<Button>();
                 wordButton.name = "Word_" + word;
-                wordButton.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
+                wordButton.GetComponentInChildren<Text>().font = font;
                 wordButton.GetComponentInChildren<Text>().text = word;
                 wordButton.onClick.AddListener(wordObjectManager.OnWordObjectClick);
             }
