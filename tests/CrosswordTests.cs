@@ -43,6 +43,23 @@ namespace AllInOneWordGame.Tests
             Assert.Equal(100 + ConfigManager.CROSSWORD_GENERAL_COINS, PreferenceManager.GetCoinsCount());
         }
 
+        /// <summary>
+        /// Only EAST has a meaning: finding NORTH colours none, finding EAST its own.
+        /// </summary>
+        [Fact]
+        public void FoundWordColoursOnlyItsOwnMeaning()
+        {
+            Play.Home();
+            Play.Run("click GamePlay_crossword", "click Pack_classic_general_1");
+            Play.EditLevels("crossword", "{\"word\":\"EAST\",", "{\"word\":\"EAST\",\"hint\":\"compass point\",");
+            Play.Run("click Level_1", solveNorthEast[0]);
+            Text meaning = Play.Find("LevelLoader").GetComponent<Crossword.LoadLevel>().MeaningsParent.transform.Find("EAST_MeaningText").GetComponent<Text>();
+            Assert.NotEqual(Color.yellow.ToString(), meaning.color.ToString());
+            Play.Run(solveNorthEast[1]);
+            Assert.Equal(Color.yellow.ToString(), meaning.color.ToString());
+            Assert.True(Crossword.LoadLevel.isLevelCleared);
+        }
+
         [Fact]
         public void TodaysLevelRewardsOnceADay()
         {

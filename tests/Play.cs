@@ -97,9 +97,8 @@ namespace AllInOneWordGame.Tests
         public static List<string> UserRows(string game)
         {
             List<string> rows = new List<string>();
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Application.persistentDataPath, "AllInOneWordGame.db") + ";Pooling=False"))
+            using (SqliteConnection connection = Database())
             {
-                connection.Open();
                 SqliteCommand command = connection.CreateCommand();
                 command.CommandText = "SELECT mode, difficulty, pack, level, stars, time FROM user_data WHERE game = $game ORDER BY mode, difficulty, pack, level";
                 command.Parameters.AddWithValue("$game", game);
@@ -112,6 +111,30 @@ namespace AllInOneWordGame.Tests
                 }
             }
             return rows;
+        }
+
+        /// <summary>
+        /// Replaces a piece of a game's stored level data, for a level that the shipped data has no
+        /// example of. The database is made when level selection first opens.
+        /// </summary>
+        public static void EditLevels(string game, string from, string to)
+        {
+            using (SqliteConnection connection = Database())
+            {
+                SqliteCommand command = connection.CreateCommand();
+                command.CommandText = "UPDATE levels SET data = replace(data, $from, $to) WHERE game = $game";
+                command.Parameters.AddWithValue("$from", from);
+                command.Parameters.AddWithValue("$to", to);
+                command.Parameters.AddWithValue("$game", game);
+                Assert.NotEqual(0, command.ExecuteNonQuery());
+            }
+        }
+
+        private static SqliteConnection Database()
+        {
+            SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Application.persistentDataPath, "AllInOneWordGame.db") + ";Pooling=False");
+            connection.Open();
+            return connection;
         }
 
         /// <summary>

@@ -655,12 +655,12 @@ namespace AllInOneWordGame.Crossword
                     {
                         Debug.Log(" ##############   word detected : [" + i + "] th   :  " + AnswerWordsList[i].Word);
 
-                        // Meaning texts are only made for non-empty hints, so GetChild(i) matches
-                        // answer i only when every answer has a hint. With no hints at all there
-                        // are no children and the colouring is skipped.
-                        if (MeaningsParent.transform.childCount > 0)
+                        // Meaning texts are only made for non-empty hints, so the answer's text is
+                        // found by its name; an answer without a hint has none to colour.
+                        Transform meaningText = MeaningsParent.transform.Find(AnswerWordsList[i].Word + "_MeaningText");
+                        if (meaningText != null)
                         {
-                            MeaningsParent.transform.GetChild(i).GetComponent<Text>().color = Color.yellow;
+                            meaningText.GetComponent<Text>().color = Color.yellow;
                         }
 
                         // The word is marked before the all-words check, so the word that
