@@ -342,15 +342,15 @@ namespace AllInOneWordGame {
         }
 
         /// <summary>
-        /// A true argument yields the second player's text, and false yields the first player's
+        /// A true argument yields the first player's text, and false yields the second player's
         /// text.
         /// </summary>
         public override string GetPlayersTurn (bool isPlayer1Turn) {
             string  result;
             if (isPlayer1Turn) {
-                result = "Second Player's Turn";
-            } else {
                 result = "First Player's Turn";
+            } else {
+                result = "Second Player's Turn";
             }
 
             return result;

@@ -335,14 +335,14 @@ namespace AllInOneWordGame {
         }
 
         /// <summary>
-        /// A true argument yields the second player's text, mirroring the English set.
+        /// A true argument yields the first player's text, mirroring the English set.
         /// </summary>
         public override string GetPlayersTurn (bool isPlayer1Turn) {
             string  playersTurn;
             if (isPlayer1Turn) {
-                playersTurn = "dUsre Pleyr ka 3nR";
-            } else {
                 playersTurn = "phle Pleyr ka 3nR";
+            } else {
+                playersTurn = "dUsre Pleyr ka 3nR";
             }
 
             return playersTurn;

@@ -330,14 +330,14 @@ namespace AllInOneWordGame {
         }
 
         /// <summary>
-        /// A true argument yields the second player's text, as in the other languages.
+        /// A true argument yields the first player's text, as in the other languages.
         /// </summary>
         public override string GetPlayersTurn (bool isPlayer1Turn) {
             string  playersTurn;
             if (isPlayer1Turn) {
-                playersTurn = "dus–ya Pleyr ca 3nR";
-            } else {
                 playersTurn = "pihLya Pleyr ca 3nR";
+            } else {
+                playersTurn = "dus–ya Pleyr ca 3nR";
             }
 
             return playersTurn;

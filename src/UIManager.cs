@@ -47,8 +47,8 @@ namespace AllInOneWordGame
             if (player1Score + player2Score > wordsCredited)
             {
                 wordsCredited++;
-                turnText.text = UIManager_HomeScene.myLanguage.GetPlayersTurn(isPlayer1Turn);
                 isPlayer1Turn = !isPlayer1Turn;
+                turnText.text = UIManager_HomeScene.myLanguage.GetPlayersTurn(isPlayer1Turn);
             }
 
             string game = UIManager_HomeScene.currentGamePlaySelected;
