@@ -88,5 +88,25 @@ namespace AllInOneWordGame.Tests
             Assert.True(TwoPicsOneWord.LoadLevel.isLevelCleared);
             Assert.True(Play.Find("LevelCompletePanel").activeSelf);
         }
+
+        /// <summary>
+        /// The answer O,O with the first O tile in slot 0: whichever slot the first reveal takes,
+        /// the blank slot 1 is revealed last and must take the O tile that is still unused.
+        /// </summary>
+        [Fact]
+        public void RevealingARepeatedLetterTakesAnUnusedTile()
+        {
+            Play.Home();
+            Play.Run("click GamePlay_twopicsoneword", "click Pack_classic_general_1");
+            Play.EditLevels("twopicsoneword", "\"K,E,Y\"", "\"O,O\"");
+            Play.Run("click Level_1");
+            Tap("O");
+            for (int reveal = 1; reveal <= 2 && Play.TextOf("AnswerLetter_1") == string.Empty; reveal++)
+            {
+                Play.Run("click Button_Hints_CoinBased", "click RevealLetter");
+            }
+            Assert.Equal(2, TwoPicsOneWord.LoadLevel.usedLetterList.Count);
+            Assert.Equal(TwoPicsOneWord.LoadLevel.filledAnswerList.Count, TwoPicsOneWord.LoadLevel.usedLetterList.Count);
+        }
     }
 }

@@ -451,12 +451,11 @@ namespace AllInOneWordGame.TwoPicsOneWord
 
             int checkletterListIndex = 0;
 
-            // Takes the first tile with the matching letter; with duplicate letters it may be a
-            // tile already hidden, which is why it is removed from usedLetterList before being
-            // appended, keeping it listed once.
+            // Takes the first unused tile with the matching letter; with duplicate letters a tile
+            // already placed in another slot must stay where it is.
             for (int i = 0; i < LoadLevel.letterList.Length; i++)
             {
-                if(LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
+                if(LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
                 {
                     checkletterListIndex = i;
                     break;
@@ -519,7 +518,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
             int checkletterListIndex = 0;
             for (int i = 0; i < LoadLevel.letterList.Length; i++)
             {
-                if (LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
+                if (LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
                 {
                     checkletterListIndex = i;
                     break;
