@@ -28,7 +28,7 @@ namespace AllInOneWordGame.Tests
         [Fact]
         public void LegacyProgressMovesIntoPackStatusAndDatabase()
         {
-            LegacyInstall(("coins", 130), ("Completedlevel", 50), ("Pack2", 50), ("Pack3", 20), ("ETPOW_ClassicPack_1", 5), ("SMEngEasyPack1", 3));
+            LegacyInstall(("coins", 130), ("Completedlevel", 50), ("Pack2", 50), ("Pack3", 20), ("ETPOW_ClassicPack_1", 5), ("SMEngEasyPack1", 3), ("EnglishPack1", 31));
             File.WriteAllText(Path.Combine(Application.persistentDataPath, "CrosswordDB_v5.9.db"), "old");
             File.WriteAllText(Path.Combine(Application.persistentDataPath, "Pack1Img.jpg"), "old");
             Play.Launch();
@@ -42,6 +42,9 @@ namespace AllInOneWordGame.Tests
             Assert.Equal(new[] { "classic/general/1/1:3,60", "classic/general/1/2:3,60", "classic/general/1/3:3,60", "classic/general/1/4:3,60" }, Play.UserRows("twopicsoneword"));
             Assert.Equal(3, PreferenceManager.GetPackStatus("english", "sentencemaster", "classic", "easy", 1, -1));
             Assert.Equal(new[] { "classic/easy/1/1:3,60", "classic/easy/1/2:3,60" }, Play.UserRows("sentencemaster"));
+            // A completed theme pack moves whole, level 1 under the pack's first theme.
+            Assert.Equal(31, PreferenceManager.GetPackStatus("english", "crossword", "theme", "general", 1, -1));
+            Assert.Contains("theme/general/1/Directions:3,60", Play.UserRows("crossword"));
             Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "CrosswordDB_v5.9.db")));
             Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "Pack1Img.jpg")));
             Assert.Equal(Application.version, PreferenceManager.GetBuildInfo());
