@@ -107,11 +107,11 @@ namespace AllInOneWordGame {
         /// Returns whole days since the stored date. The stored date is a midnight value from
         /// DateTime.Today, so the result is 0 on the same day and 1 on the next. When nothing is
         /// stored, the fixed default date gives a large positive number. Parsing uses the current
-        /// culture, just as writing does.
+        /// culture, just as writing does, and the default is written in it too.
         /// </summary>
         public static int GetDailyLevelStatus (string language, string game) {
             string  packString = ("temp_" + language + "_" + game);
-            DateTime    time = DateTime.Parse (PlayerPrefs.GetString (packString, "12/1/2018 12:00:00 AM"));
+            DateTime    time = DateTime.Parse (PlayerPrefs.GetString (packString, new DateTime (2018, 12, 1).ToString ()));
             int         result = int.Parse (((DateTime.Today - time).Days).ToString ());
 
             return result;
@@ -139,7 +139,7 @@ namespace AllInOneWordGame {
         public static string GetLastCoinClaimedDate () {
             // The value is returned as a string. Callers parse it, and before the first claim they
             // receive the fixed default date.
-            string lastCoinClaimedDate = PlayerPrefs.GetString (PreferenceManager.lastCoinClaimedDatePrefName, "11/13/2018 12:00:00 AM");
+            string lastCoinClaimedDate = PlayerPrefs.GetString (PreferenceManager.lastCoinClaimedDatePrefName, new DateTime (2018, 11, 13).ToString ());
             return lastCoinClaimedDate;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -14,28 +15,40 @@ namespace AllInOneWordGame.Tests
             return Play.Find("MainPanel").transform.Find("Header_Main").Find("TotalCoinsDisplay").Find("Button").Find("Text").GetComponent<UnityEngine.UI.Text>().text;
         }
 
+        /// <summary>
+        /// In a culture that writes the day first, as many phones in India do.
+        /// </summary>
         [Fact]
         public void DailyHintIsClaimedOnceADay()
         {
-            Play.Home();
-            Play.Run("click Store");
-            Assert.True(Play.CanClick("DailyFreeHint"));
-            Play.Run("click DailyFreeHint");
-            Assert.Equal(11, PreferenceManager.GetHintsCount());
-            Assert.Equal("11", HintsShown());
-            Assert.Equal("11", Play.Find("Header").GetComponentInChildren<UnityEngine.UI.Text>().text);
-            Assert.False(Play.CanClick("DailyFreeHint"));
-            Assert.Matches(@"^\d\d:\d\d:\d\d$", Play.Find("DailyFreeHint").transform.Find("Image").Find("Text").GetComponent<UnityEngine.UI.Text>().text);
-            Play.Run("click DailyFreeHint");
-            Assert.Equal(11, PreferenceManager.GetHintsCount());
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("hi-IN");
+            try
+            {
+                Play.Home();
+                Play.Run("click Store");
+                Assert.True(Play.CanClick("DailyFreeHint"));
+                Play.Run("click DailyFreeHint");
+                Assert.Equal(11, PreferenceManager.GetHintsCount());
+                Assert.Equal("11", HintsShown());
+                Assert.Equal("11", Play.Find("Header").GetComponentInChildren<UnityEngine.UI.Text>().text);
+                Assert.False(Play.CanClick("DailyFreeHint"));
+                Assert.Matches(@"^\d\d:\d\d:\d\d$", Play.Find("DailyFreeHint").transform.Find("Image").Find("Text").GetComponent<UnityEngine.UI.Text>().text);
+                Play.Run("click DailyFreeHint");
+                Assert.Equal(11, PreferenceManager.GetHintsCount());
 
-            // The next day the claim is open again.
-            PlayerPrefs.SetString("last_coin_claimed_date", (DateTime.Now.Date.AddDays(-1)).ToString());
-            PlayerPrefs.Save();
-            Play.Launch();
-            Play.Run("click Store");
-            Assert.True(Play.CanClick("DailyFreeHint"));
-            Assert.Equal(UIManager_HomeScene.myLanguage.GetClaimText(), Play.Find("Time_Text").GetComponent<UnityEngine.UI.Text>().text);
+                // The next day the claim is open again.
+                PlayerPrefs.SetString("last_coin_claimed_date", (DateTime.Now.Date.AddDays(-1)).ToString());
+                PlayerPrefs.Save();
+                Play.Launch();
+                Play.Run("click Store");
+                Assert.True(Play.CanClick("DailyFreeHint"));
+                Assert.Equal(UIManager_HomeScene.myLanguage.GetClaimText(), Play.Find("Time_Text").GetComponent<UnityEngine.UI.Text>().text);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
