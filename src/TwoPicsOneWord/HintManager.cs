@@ -132,7 +132,6 @@ namespace AllInOneWordGame.TwoPicsOneWord
             }
             else
             {
-                AudioManager.Instance.PlayBtnClick();
                 MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, "Hint Btn - Insufficient Hints");
 
                 ShowInsufficientCoinsPanel();

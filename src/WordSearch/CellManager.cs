@@ -237,16 +237,13 @@ namespace AllInOneWordGame.WordSearch
         }
 
         /// <summary>
-        /// Plays the level-cleared sound a second time, since the caller has already started it.
+        /// The caller has already started the level-cleared sound.
         /// </summary>
         void LevelCleared()
         {
-            StartCoroutine(AudioManager.Instance.PlayLevelCleard());
-            // Two-player games save no progress and award nothing.
-            if (UIManager_LevelSelection.currentLevelSelected != "twoplayer")
-            {
-                UpdatePreference();
-            }
+            // Two-player games save no progress and award nothing; UpdatePreference only shows
+            // their interstitial and logs the clear.
+            UpdatePreference();
             LoadLevel.isLevelCleared = true;
         }
 

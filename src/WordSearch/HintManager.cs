@@ -63,7 +63,6 @@ namespace AllInOneWordGame.WordSearch
             }
             else
             {
-                Singleton<AudioManager>.Instance.PlayBtnClick();
                 MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected,
                             "Hint Btn - Insufficient Hints");
                 ShowInsufficientCoinsPanel();
