@@ -122,13 +122,16 @@ namespace AllInOneWordGame
 
 		private IEnumerator OnlineVersion()
 		{
-			// When offline nothing is fetched and the "default" set in Start stays.
+			// When offline, or when the request fails, the "default" set in Start stays.
 			if(CheckInternet.isInternetOn)
 			{
 			    WWW w = new WWW (url);
 			    yield return w;
 			    string data = w.text;
-			    PreferenceManager.SetOnlineVersionName(data);
+			    if (string.IsNullOrEmpty(w.error))
+			    {
+			        PreferenceManager.SetOnlineVersionName(data);
+			    }
 			}
 			yield return null;
 		}

@@ -201,5 +201,13 @@ namespace UnityEngine
         {
             get { return request.IsCompletedSuccessfully ? request.Result : string.Empty; }
         }
+
+        /// <summary>
+        /// null while the request runs and when it succeeded, as in Unity.
+        /// </summary>
+        public string error
+        {
+            get { return request.IsCompleted && !request.IsCompletedSuccessfully ? "request failed" : null; }
+        }
     }
 }
