@@ -70,10 +70,10 @@ namespace AllInOneWordGame
 
         public void OnRateButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             if (CheckInternet.isInternetOn)
             {
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Rate Us Btn");
+                MyJSONCalls.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Rate Us Btn");
 
                 Application.OpenURL(RATE_US_MARKET_LINK);
                 EventSystem.current.currentSelectedGameObject.GetComponent<Button>().interactable = false;
@@ -90,10 +90,10 @@ namespace AllInOneWordGame
 
         public void OnReviewButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             if (CheckInternet.isInternetOn)
             {
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Review Us Btn");
+                MyJSONCalls.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Review Us Btn");
 
                 Application.OpenURL(RATE_US_MARKET_LINK);
 #if UNITY_IOS
@@ -115,17 +115,17 @@ namespace AllInOneWordGame
 
         public void OnInternetPanelOkayButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             noInternetPanel.SetActive(false);
         }
 
         public void OnDailyFreeCoinButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
 
             if (DateTime.Compare(System.DateTime.Now.Date, PastCoinDate.Date) == 1)
             {
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Daily Hint Btn");
+                MyJSONCalls.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Daily Hint Btn");
                 PreferenceManager.SetCoinsCount(ConfigManager.DAILY_FREE_COINS);
                 coinCountText.text = string.Empty + PreferenceManager.GetCoinsCount();
                 coinCountTextScore.text = string.Empty + PreferenceManager.GetCoinsCount();
@@ -138,11 +138,11 @@ namespace AllInOneWordGame
 
         public void OnDailyFreeHintButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
 
             if (DateTime.Compare(System.DateTime.Now.Date, PastCoinDate.Date) == 1)
             {
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Daily Hint Btn");
+                MyJSONCalls.Instance.JSONCallLog(GetGameName(), "StoreDialogue - Daily Hint Btn");
                 PreferenceManager.SetHintsCount(ConfigManager.DAILY_FREE_HINTS);
                 coinCountText.text = string.Empty + PreferenceManager.GetHintsCount();
                 coinCountTextScore.text = string.Empty + PreferenceManager.GetHintsCount();

@@ -147,20 +147,20 @@ namespace AllInOneWordGame
 
         public void OnInsufficientHintsOkButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             insufficientHintsPanel.SetActive(false);
             Time.timeScale = 1;
         }
 
         public void OnHomeButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             SceneManager.LoadScene("HomeScene");
         }
 
         public void OnLevelButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             SceneManager.LoadScene("LevelSelectionScene");
         }
     }

@@ -52,7 +52,7 @@ namespace AllInOneWordGame
 
         public void OnLanguageButtonClick(string language)
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             PreferenceManager.SetOnBoardingValue(1);
             PreferenceManager.SetLanguageSelected(language);
             SetLanguage(language);
@@ -65,7 +65,7 @@ namespace AllInOneWordGame
 
         public void OnGamePlayButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             currentGamePlaySelected = EventSystem.current.currentSelectedGameObject.GetComponent<CredentialsGamePlayButton>().gamePlayName;
             SceneManager.LoadScene("PackSelectionScene");
         }
@@ -76,7 +76,7 @@ namespace AllInOneWordGame
         /// </summary>
         public void OnTodaysLevelButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             SetLanguage("marathi");
             currentGamePlaySelected = "crossword";
             UIManager_PackSelection.currentGameModeSelected = "today";

@@ -51,7 +51,7 @@ namespace AllInOneWordGame
 
         public void OnLevelButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             currentLevelNumber = EventSystem.current.currentSelectedGameObject.GetComponent<CredentialsLevelButton>().levelNumber;
             currentLevelSelected = levelNames[currentLevelNumber - 1];
             currentPackLevelsCount = levelNames.Count;

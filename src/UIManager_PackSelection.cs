@@ -17,7 +17,7 @@ namespace AllInOneWordGame
 
         public void OnPackButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             CredentialsPackButton pack = EventSystem.current.currentSelectedGameObject.GetComponent<CredentialsPackButton>();
             currentGameModeSelected = pack.packGameModeSelected;
             currentGameDifficultySelected = pack.packGameDifficultySelected;
@@ -29,7 +29,7 @@ namespace AllInOneWordGame
 
         public void OnTwoPlayerButtonClick()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             currentGameModeSelected = "twoplayer";
             UIManager_LevelSelection.currentLevelSelected = "twoplayer";
             SceneManager.LoadScene("GamePlayScene_" + UIManager_HomeScene.currentGamePlaySelected);

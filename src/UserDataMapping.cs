@@ -103,7 +103,7 @@ namespace AllInOneWordGame
 			else{
 				// On the migration path this call is made inside PreferenceMapping, after the
 				// prefs are cleared.
-				Singleton<MyJSONCalls>.Instance.Start();
+				MyJSONCalls.Instance.Start();
 				StartCoroutine(LoadHomeScene(0,false));
 				PreferenceManager.SetBuildInfo (Application.version);
 			}
@@ -368,7 +368,7 @@ namespace AllInOneWordGame
 			//Delete All PlayerPrefs
 			PlayerPrefs.DeleteAll ();
 
-			Singleton<MyJSONCalls>.Instance.Start();
+			MyJSONCalls.Instance.Start();
 			// Coins are passed in because DeleteAll has already cleared them. The coroutine waits
 			// 0.2 s, so the pack status and database writes below finish first.
 			StartCoroutine(LoadHomeScene(coins,true));
@@ -837,11 +837,11 @@ namespace AllInOneWordGame
 			// The update flag is raised only when the cached JSON exists and the device is online.
 			if(File.Exists(filepath) && CheckInternet.isInternetOn)
 			{
-				Singleton<MyJSONCalls>.Instance.updateFlag = true;	
+				MyJSONCalls.Instance.updateFlag = true;	
 			}
 
-			Singleton<MyJSONCalls>.Instance.JSONCallLog("Splash","Session Started");
-			Singleton<MyJSONCalls>.Instance.JSONCallLog("Splash","ver - "+Application.version);
+			MyJSONCalls.Instance.JSONCallLog("Splash","Session Started");
+			MyJSONCalls.Instance.JSONCallLog("Splash","ver - "+Application.version);
 
 			
 			// A zero count covers both a new user and an existing user who spent all coins. Only
@@ -853,7 +853,7 @@ namespace AllInOneWordGame
 					// ConvertCoinToHint checks this marker to tell a first-time user apart.
 					hintDialogueText = "new";//firstTime
 					user_coins += ConfigManager.FIRST_TIME_TAKE_AWAY_COINS;
-					Singleton<MyJSONCalls>.Instance.JSONCallLog("Splash","First Time User");
+					MyJSONCalls.Instance.JSONCallLog("Splash","First Time User");
 				}
 			}
 			
@@ -862,16 +862,16 @@ namespace AllInOneWordGame
 			if (PreferenceManager.GetLastAttemptDate () == "null") {
 				PreferenceManager.SetLastAttemptDate ();
 				PreferenceManager.SetTodaysAttemptNumber (1);
-				Singleton<MyJSONCalls>.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
+				MyJSONCalls.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
 			} else if (PreferenceManager.GetLastAttemptDate ()!=System.DateTime.Now.Date.ToString()) {
 				PreferenceManager.SetLastAttemptDate ();
 				PreferenceManager.SetTodaysAttemptNumber (1);
-				Singleton<MyJSONCalls>.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
+				MyJSONCalls.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
 			}
 			else if (PreferenceManager.GetLastAttemptDate () == System.DateTime.Now.Date.ToString()) {
 				// On the same day each launch adds one attempt.
 				PreferenceManager.SetTodaysAttemptNumber (PreferenceManager.GetTodaysAttemptNumber () + 1);
-				Singleton<MyJSONCalls>.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
+				MyJSONCalls.Instance.JSONCallLog("AttemptNo","Attempt - "+PreferenceManager.GetTodaysAttemptNumber());
 			}
 		}
 

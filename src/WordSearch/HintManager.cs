@@ -31,7 +31,7 @@ namespace AllInOneWordGame.WordSearch
 
         public void GetHintWord()
         {
-            Singleton<AudioManager>.Instance.PlayBtnClick();
+            AudioManager.Instance.PlayBtnClick();
             // First check the available hints and if they are able to satisfy them then only deduct
             if (PreferenceManager.GetHintsCount() >= 1)
             {

@@ -74,10 +74,10 @@ namespace AllInOneWordGame.WordSearch
             // ignoring difficulty, pack and level.
             if (UIManager_LevelSelection.currentLevelSelected == "twoplayer")
             {
-                Singleton<AdMobManager>.Instance.RequestInterstitial();
+                AdMobManager.Instance.RequestInterstitial();
                 hintButton.transform.localPosition = new Vector3(1000f, 730f, 0);
                 jsonString = databaseManager.GetTwoPlayerLevelData(UIManager_PackSelection.currentGameModeSelected);
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected + "_" + "TwoPlayer", "Level Loaded");
+                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected + "_" + "TwoPlayer", "Level Loaded");
             }
             else
             {
@@ -85,10 +85,10 @@ namespace AllInOneWordGame.WordSearch
                 // levels 5, 10 and 15 request one.
                 if ((UIManager_LevelSelection.currentLevelNumber % ConfigManager.INTERSTITIAL_AD_NUMBER) == 0)
                 {
-                    Singleton<AdMobManager>.Instance.RequestInterstitial();
+                    AdMobManager.Instance.RequestInterstitial();
                 }
                 jsonString = databaseManager.GetLevelData(UIManager_PackSelection.currentGameModeSelected, UIManager_PackSelection.currentGameDifficultySelected, UIManager_PackSelection.currentPackSelected, UIManager_LevelSelection.currentLevelSelected);
-                Singleton<MyJSONCalls>.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, UIManager_PackSelection.currentGameModeSelected + "_" + UIManager_PackSelection.currentGameDifficultySelected + "_" + "Pack-" + UIManager_PackSelection.currentPackSelected + " : " + string.Concat("Level-", UIManager_LevelSelection.currentLevelSelected) + " " + "Loaded");
+                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, UIManager_PackSelection.currentGameModeSelected + "_" + UIManager_PackSelection.currentGameDifficultySelected + "_" + "Pack-" + UIManager_PackSelection.currentPackSelected + " : " + string.Concat("Level-", UIManager_LevelSelection.currentLevelSelected) + " " + "Loaded");
             }
 
             allWordsData = JsonUtility.FromJson<AllWords>(jsonString);
