@@ -32,8 +32,8 @@ namespace AllInOneWordGame.Crossword
 		private RaycastHit hitG;
 
 		private List<string> AnswerText = new List<string>();
-		private List<String> dreamList = new List<String>();
-		private List<int> dreamDirectionList = new List<int>();
+		private List<String> detectedRaysList = new List<String>();
+		private List<int> detectedRaysDirectionList = new List<int>();
 		private string str = String.Empty;
 
 		private int languageIndex;
@@ -67,8 +67,8 @@ namespace AllInOneWordGame.Crossword
 			AnswerWordsList = new List<CrosswordAnswer>();
 			AnswerWordsBoolList = new List<bool>();
 			AnswerText = new List<string>();
-			dreamList = new List<string>();
-			dreamDirectionList = new List<int>();
+			detectedRaysList = new List<string>();
+			detectedRaysDirectionList = new List<int>();
 
 			databaseManager = GameObject.Find("DatabaseManager").GetComponent<DatabaseManager>();
 
@@ -98,8 +98,7 @@ namespace AllInOneWordGame.Crossword
 
 				Debug.Log(DateTime.Today + "\n" + dailyStartDate + "\n" + timeSinceDailyStart);
 
-				// Days is already an int, so parsing its string form gives the same value.
-				int index = int.Parse(timeSinceDailyStart.Days.ToString());
+				int index = timeSinceDailyStart.Days;
 				Debug.Log("Level Index : " + index);
 
 				if(index <= 0)
@@ -163,7 +162,7 @@ namespace AllInOneWordGame.Crossword
 						block.Y = int.Parse(subItem.GetField("blockY").ToString());
 						block.BlockId = int.Parse(subItem.GetField("blockName").ToString());
 
-						GameObject blockGo = Instantiate(BlockPrefab, new Vector3(float.Parse(block.X.ToString()), float.Parse(block.Y.ToString()), 0), Quaternion.identity);
+						GameObject blockGo = Instantiate(BlockPrefab, new Vector3(block.X, block.Y, 0), Quaternion.identity);
 						// The block object is named by its block id. WordJoinChecking parses a
 						// cell's parent name as an int, and LevelClearedMethod looks up block "1".
 						blockGo.name = block.BlockId.ToString();
@@ -199,26 +198,26 @@ namespace AllInOneWordGame.Crossword
 							cell.cellGameObject = cellTextGo;
 
 							cellTextGo.transform.parent = blockGo.transform;
-							cellTextGo.transform.localPosition = new Vector3(float.Parse(cell.X.ToString()), float.Parse(cell.Y.ToString()), 0);
+							cellTextGo.transform.localPosition = new Vector3(cell.X, cell.Y, 0);
 							
 							// Element 0 chooses whether the vertical filler to the right (x +0.5)
 							// is visible, and element 1 the horizontal filler below (y -0.5). A
 							// filler is always created for 0 or 1 so it can be shown once a word
 							// forms.
-							JSONObject tempJSONObj = (JSONObject)cellItem.GetField("cellsGapFillArray");
+							JSONObject tempJSONObj = cellItem.GetField("cellsGapFillArray");
 
 							for (int i = 0; i < tempJSONObj.list.Count; i++)
 							{
 								if(i == 0)
 								{
-									int n = int.Parse((tempJSONObj[i]).ToString());
+									int n = int.Parse(tempJSONObj[i].ToString());
 
 									if(n == 0)
 									{
 										// Do not Enable Renderer
 										GameObject gm = Instantiate(CellGapFillVerticlePrefab);
 										gm.transform.parent = cellTextGo.transform;
-										gm.transform.name = string.Empty + gm.transform.parent.name + "_Fill_Vert";
+										gm.transform.name = gm.transform.parent.name + "_Fill_Vert";
 										gm.transform.localPosition = new Vector3(0.5f, 0, 0);
 										gm.GetComponent<SpriteRenderer>().enabled = false;
 									}
@@ -227,21 +226,21 @@ namespace AllInOneWordGame.Crossword
 										// Enable Renderer
 										GameObject gm = Instantiate(CellGapFillVerticlePrefab);
 										gm.transform.parent = cellTextGo.transform;
-										gm.transform.name = string.Empty + gm.transform.parent.name + "_Fill_Vert";
+										gm.transform.name = gm.transform.parent.name + "_Fill_Vert";
 										gm.transform.localPosition = new Vector3(0.5f, 0, 0);
 										gm.GetComponent<SpriteRenderer>().enabled = true;
 									}
 								}
 								else if(i == 1)
 								{
-									int n = int.Parse((tempJSONObj[i]).ToString());
+									int n = int.Parse(tempJSONObj[i].ToString());
 									
 									if(n == 0)
 									{
 										// Do not Enable Renderer
 										GameObject gm = Instantiate(CellGapFillHorizontalPrefab);
 										gm.transform.parent = cellTextGo.transform;
-										gm.transform.name = string.Empty + gm.transform.parent.name + "_Fill_Hori";
+										gm.transform.name = gm.transform.parent.name + "_Fill_Hori";
 										gm.transform.localPosition = new Vector3(0, -0.5f, 0);
 										gm.GetComponent<SpriteRenderer>().enabled = false;
 									}
@@ -250,7 +249,7 @@ namespace AllInOneWordGame.Crossword
 										// Enable Renderer
 										GameObject gm = Instantiate(CellGapFillHorizontalPrefab);
 										gm.transform.parent = cellTextGo.transform;
-										gm.transform.name = string.Empty + gm.transform.parent.name + "_Fill_Hori";
+										gm.transform.name = gm.transform.parent.name + "_Fill_Hori";
 										gm.transform.localPosition = new Vector3(0, -0.5f, 0);
 										gm.GetComponent<SpriteRenderer>().enabled = true;
 									}
@@ -284,7 +283,7 @@ namespace AllInOneWordGame.Crossword
 				{
 					foreach (var subItem in item.list)
 					{
-						JSONObject tempJSONObj = (JSONObject)subItem.GetField("reqRayArray");
+						JSONObject tempJSONObj = subItem.GetField("reqRayArray");
 
 						string word = subItem.GetField("word").ToString();
 
@@ -575,8 +574,8 @@ namespace AllInOneWordGame.Crossword
 		{
 			// Both lists are rebuilt every frame, so a ray that stops hitting its target drops out
 			// right away. They must stay in step, one direction per name.
-			dreamList = new List<string>();
-			dreamDirectionList = new List<int>();
+			detectedRaysList = new List<string>();
+			detectedRaysDirectionList = new List<int>();
 
 			for (int i = 0; i < EmitterList.Count; i++)
 			{
@@ -617,10 +616,10 @@ namespace AllInOneWordGame.Crossword
 								// An emitter that has several rays is added to EmitterList once
 								// per ray, so it is scanned more than once. The Contains check
 								// keeps each pair, and its direction, in the list only once.
-								if (!dreamList.Contains(str))
+								if (!detectedRaysList.Contains(str))
 								{
-									dreamList.Add(str);
-									dreamDirectionList.Add(cr.Dir);
+									detectedRaysList.Add(str);
+									detectedRaysDirectionList.Add(cr.Dir);
 								}
 							}
 						}
@@ -637,9 +636,7 @@ namespace AllInOneWordGame.Crossword
             {
                 if (!AnswerWordsBoolList[i])
                 {
-                    List<string> reqRaysList = new List<string>();
-                    CrosswordAnswer ca = AnswerWordsList[i];
-                    reqRaysList = ca.ReqRayList;
+                    List<string> reqRaysList = AnswerWordsList[i].ReqRayList;
 
                     bool isAllRaysPresent = true;
 
@@ -648,7 +645,7 @@ namespace AllInOneWordGame.Crossword
                         // A word counts as formed only when every required ray hits its target in
                         // the current frame. A word with an empty ray list is treated as formed on
                         // the first frame.
-                        isAllRaysPresent = isAllRaysPresent && dreamList.Contains(reqRaysList[j]);
+                        isAllRaysPresent = isAllRaysPresent && detectedRaysList.Contains(reqRaysList[j]);
                     }
 
                     if (isAllRaysPresent)
@@ -695,7 +692,7 @@ namespace AllInOneWordGame.Crossword
                         // Holds the smallest block id seen among the blocks this word joins, and
                         // the starting value of 99 means block ids must be below 99 to be picked.
                         // That block becomes the parent for every other block in the word.
-                        int tempCellCount = 99;
+                        int lowestBlockId = 99;
 
                         for (int k = 0; k < reqRaysList.Count; k++)
                         {
@@ -713,21 +710,21 @@ namespace AllInOneWordGame.Crossword
                             int tempInt1 = int.Parse(go1.name);
                             int tempInt2 = int.Parse(go2.name);
 
-                            if (tempInt1 < tempCellCount)
+                            if (tempInt1 < lowestBlockId)
                             {
-                                tempCellCount = tempInt1;
+                                lowestBlockId = tempInt1;
                             }
 
-                            if (tempInt2 < tempCellCount)
+                            if (tempInt2 < lowestBlockId)
                             {
-                                tempCellCount = tempInt2;
+                                lowestBlockId = tempInt2;
                             }
 
                             // A required ray is only found here when EmitRay saw it in this same
-                            // frame. dreamList and dreamDirectionList are filled together, so the
-                            // same index gives that ray's direction.
-                            int index = dreamList.IndexOf(reqRaysList[k]);
-                            int dir = dreamDirectionList[index];
+                            // frame. detectedRaysList and detectedRaysDirectionList are filled
+                            // together, so the same index gives that ray's direction.
+                            int index = detectedRaysList.IndexOf(reqRaysList[k]);
+                            int dir = detectedRaysDirectionList[index];
 
                             // A rightward ray (direction 1) shows the vertical gap filler between
                             // the two cells, and a downward ray (direction 2) shows the horizontal
@@ -752,7 +749,7 @@ namespace AllInOneWordGame.Crossword
                         // Every block in the word is moved under the block with the lowest id, so
                         // joined blocks then move as one piece. Because they share a parent, a
                         // later word that reuses a block also merges into that group.
-                        GameObject tempParent = GameObject.Find(tempCellCount.ToString());
+                        GameObject tempParent = GameObject.Find(lowestBlockId.ToString());
 
                         List<GameObject> cellList = new List<GameObject>();
 
