@@ -50,7 +50,7 @@ namespace AllInOneWordGame {
         public abstract string GetPoorConnectionPanelTitle();
         public abstract string GetInsufficientCoinPanelTitle();
         public abstract string GetUpdatePanelTitle();
-        public abstract string GetUpdatePanelUpdateNuttonText();
+        public abstract string GetUpdatePanelUpdateButtonText();
         public abstract string GetExitPanelTitle();
         public abstract string GetYesText();
         public abstract string GetNoText();

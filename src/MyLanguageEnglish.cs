@@ -14,8 +14,7 @@ namespace AllInOneWordGame {
         /// Resource path of the English font. Hindi and Marathi both use one shared path instead.
         /// </summary>
         public override string GetFontPath () {
-            string path = "Fonts/english";
-            return path;
+            return "Fonts/english";
         }
 
         /// <summary>
@@ -75,9 +74,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetPackInitial (string packName) {
             try {
-                int     number = int.Parse (packName);
+                int.Parse (packName);
                 return "Pack ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return packName;
             }
         }
@@ -145,9 +144,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetLevelInitial (string levelName) {
             try {
-                int     number = int.Parse (levelName);
+                int.Parse (levelName);
                 return "Level ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return levelName;
             }
         }
@@ -311,7 +310,7 @@ namespace AllInOneWordGame {
             return "New version is available. Kindly Update.";
         }
 
-        public override string GetUpdatePanelUpdateNuttonText () {
+        public override string GetUpdatePanelUpdateButtonText () {
             return "Update";
         }
 
@@ -377,8 +376,7 @@ namespace AllInOneWordGame {
         /// GetRandomLettersList. Keep the two in step.
         /// </summary>
         public override string GetRandomString () {
-            string  returnString = "A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z";
-            return returnString;
+            return "A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z";
         }
 
         /// <summary>

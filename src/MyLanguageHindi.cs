@@ -16,8 +16,7 @@ namespace AllInOneWordGame {
         /// Hindi shares this font path with Marathi.
         /// </summary>
         public override string GetFontPath () {
-            string path = "Fonts/marathi";
-            return path;
+            return "Fonts/marathi";
         }
 
         public override string GetGameTitle(string pGamePlayName) {
@@ -70,9 +69,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetPackInitial (string packName) {
             try {
-                int     number = int.Parse (packName);
+                int.Parse (packName);
                 return "pšk ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return packName;
             }
         }
@@ -139,9 +138,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetLevelInitial (string levelName) {
             try {
-                int     number = int.Parse (levelName);
+                int.Parse (levelName);
                 return "leVhl ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return levelName;
             }
         }
@@ -305,7 +304,7 @@ namespace AllInOneWordGame {
             return "nya VhjRn ]plB2 hE› k<pya ApDe3 kre.›";
         }
 
-        public override string GetUpdatePanelUpdateNuttonText () {
+        public override string GetUpdatePanelUpdateButtonText () {
             return "ApDe3 kre.";
         }
 
@@ -369,8 +368,7 @@ namespace AllInOneWordGame {
         /// GetRandomLettersList entry for entry.
         /// </summary>
         public override string GetRandomString () {
-            string  returnString = "ik,la,A,ma,d,D,id,ih,na,in,ja,ij,ir,ra,pa,ip,wa,iw,in,na,il,ga,ig,fa,if,ib,b";
-            return returnString;
+            return "ik,la,A,ma,d,D,id,ih,na,in,ja,ij,ir,ra,pa,ip,wa,iw,in,na,il,ga,ig,fa,if,ib,b";
         }
 
         /// <summary>

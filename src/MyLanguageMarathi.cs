@@ -16,8 +16,7 @@ namespace AllInOneWordGame {
         /// Marathi shares this font path with Hindi.
         /// </summary>
         public override string GetFontPath () {
-            string path = "Fonts/marathi";
-            return path;
+            return "Fonts/marathi";
         }
 
         public override string GetGameTitle(string pGamePlayName) {
@@ -71,9 +70,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetPackInitial (string packName) {
             try {
-                int     number = int.Parse (packName);
+                int.Parse (packName);
                 return "pšk ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return packName;
             }
         }
@@ -140,9 +139,9 @@ namespace AllInOneWordGame {
         /// </summary>
         public override string GetLevelInitial (string levelName) {
             try {
-                int     number = int.Parse (levelName);
+                int.Parse (levelName);
                 return "leVhl ";
-            } catch (System.Exception e) {
+            } catch (System.Exception) {
                 return levelName;
             }
         }
@@ -301,7 +300,7 @@ namespace AllInOneWordGame {
             return "nve VhjRn ]plB2 Aahe| k<pya ApDe3 kra|";
         }
 
-        public override string GetUpdatePanelUpdateNuttonText () {
+        public override string GetUpdatePanelUpdateButtonText () {
             return "ApDe3 kra";
         }
 
@@ -364,8 +363,7 @@ namespace AllInOneWordGame {
         /// GetRandomLettersList.
         /// </summary>
         public override string GetRandomString () {
-            string  returnString = "ik,la,A,ma,d,D,id,ih,na,in,ja,ij,ir,ra,pa,ip,wa,iw,in,na,il,ga,ig,fa,if,ib,b";
-            return returnString;
+            return "ik,la,A,ma,d,D,id,ih,na,in,ja,ij,ir,ra,pa,ip,wa,iw,in,na,il,ga,ig,fa,if,ib,b";
         }
 
         /// <summary>
