@@ -295,8 +295,8 @@ namespace AllInOneWordGame.SentenceMaster
                 MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, UIManager_PackSelection.currentGameModeSelected + "_" + UIManager_PackSelection.currentGameDifficultySelected +
                     "_Pack-" + UIManager_PackSelection.currentPackSelected + " : Level-" + UIManager_LevelSelection.currentLevelSelected + " Completed");
             }
-            // These are called even when the counts are zero, and the shown code does not reveal
-            // whether they add to the totals or replace them.
+            // These are called even when the counts are zero; they add to the stored totals, so
+            // zero changes nothing.
             PreferenceManager.SetCoinsCount(cCoinsCount);
             PreferenceManager.SetHintsCount(cHintsCount);
             // Refreshes the on-screen hint count after the save, so it shows the new total.
