@@ -63,8 +63,8 @@ namespace AllInOneWordGame {
         /// No Save call is made here. The value reaches disk on a later Save or when Unity writes
         /// PlayerPrefs on a normal quit.
         /// </summary>
-        public static void SetOnBoardingValue (int onBoradingStatus) {
-            PlayerPrefs.SetInt (PreferenceManager.onBoardingLanguagePrefName, onBoradingStatus);
+        public static void SetOnBoardingValue (int onBoardingStatus) {
+            PlayerPrefs.SetInt (PreferenceManager.onBoardingLanguagePrefName, onBoardingStatus);
         }
 
         //Language
@@ -112,7 +112,7 @@ namespace AllInOneWordGame {
         public static int GetDailyLevelStatus (string language, string game) {
             string  packString = ("temp_" + language + "_" + game);
             DateTime    time = DateTime.Parse (PlayerPrefs.GetString (packString, new DateTime (2018, 12, 1).ToString ()));
-            int         result = int.Parse (((DateTime.Today - time).Days).ToString ());
+            int         result = (DateTime.Today - time).Days;
 
             return result;
         }
@@ -249,10 +249,8 @@ namespace AllInOneWordGame {
         /// </summary>
         public static void SetLastAttemptDate() {
             DateTime presentDate = System.DateTime.Now.Date;
-            {
-                string timeStamp = string.Empty + presentDate;
-                PlayerPrefs.SetString("Last_Attempt_Date", timeStamp);
-            }
+            string timeStamp = string.Empty + presentDate;
+            PlayerPrefs.SetString("Last_Attempt_Date", timeStamp);
         }
 
         public static int GetTodaysAttemptNumber() {

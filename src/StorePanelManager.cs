@@ -46,7 +46,7 @@ namespace AllInOneWordGame
             DateTime timetoday = DateTime.Now;
             if (DateTime.Compare(timetoday.Date, PastCoinDate.Date) != 1)
             {
-                dayGap = ((PastCoinDate.Date).AddDays(1)) - DateTime.Now;
+                dayGap = PastCoinDate.Date.AddDays(1) - DateTime.Now;
                 var timedispStr = "";
                 if (dayGap.Days > 0)
                     timedispStr = string.Format("{0:00}:{1:00}:{2:00}:{3:00}", dayGap.Days, dayGap.Hours, dayGap.Minutes, dayGap.Seconds);
@@ -54,7 +54,7 @@ namespace AllInOneWordGame
                     timedispStr = string.Format("{0:00}:{1:00}:{2:00}", dayGap.Hours, dayGap.Minutes, dayGap.Seconds);
 
                 dailyFreeCoinButton.transform.Find("Image").Find("Text").GetComponent<Text>().font = (Font)Resources.Load("Fonts/english");
-                dailyFreeCoinButton.transform.Find("Image").Find("Text").GetComponent<Text>().text = string.Empty + timedispStr;
+                dailyFreeCoinButton.transform.Find("Image").Find("Text").GetComponent<Text>().text = timedispStr;
                 dailyFreeCoinButton.transform.Find("Image").Find("Time_Text").GetComponent<Text>().text = string.Empty;
             }
             else
