@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using AllInOneWordGame.TwoPicsOneWord;
 using System;
 
 namespace AllInOneWordGame.TwoPicsOneWord
@@ -27,8 +26,8 @@ namespace AllInOneWordGame.TwoPicsOneWord
         private DatabaseManager databaseManager;
         private int starCount;
 
-        private int revealLetterRate = 15;
-        private int revealWordRate = 40;
+        private int revealLetterRate = ConfigManager.TWOPICSONEWORD_LETTER_HINT_RATE;
+        private int revealWordRate = ConfigManager.TWOPICSONEWORD_WORD_HINT_RATE;
 
         private GameObject star1, star2, star3;
 
@@ -68,7 +67,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 // the exact prefix, which is harmless only while the index part is purely numeric.
                 int hintAnsActualIndex = Int32.Parse(hintGivableAnsBtnList[tempAnsIndex].name.TrimStart(new char[] { 'A','n','s','w','e','r','L','e','t','t','e','r','_' }));
 
-                string hintText = string.Empty + levelAnswer[hintAnsActualIndex];
+                string hintText = levelAnswer[hintAnsActualIndex];
                 bool presentInUnUsed = false;
 
                 // Unused letters are re-enabled before the search because
@@ -395,23 +394,23 @@ namespace AllInOneWordGame.TwoPicsOneWord
             // Stays 0 if no matching slot is found, so slot 0 would be emptied instead; this
             // assumes the letter is always placed somewhere when it is absent from the unused
             // pool.
-            int ansA_ActualIndex = 0;
+            int sourceAnsActualIndex = 0;
             for (int i = 0; i < LoadLevel.answerList.Length; i++)
             {
                 if ((LoadLevel.answerList[i].GetComponentInChildren<Text>().text == hintText)
                 && (!ansListOfGivenHint.Contains(LoadLevel.answerList[i])))
                 {
-                    ansA_ActualIndex = i;
+                    sourceAnsActualIndex = i;
                     break;
                 }
             }
             // filledAnswerList and usedLetterList are kept index-aligned: entry n of one is the
             // answer slot filled by entry n of the other, so the position is read before removal
             // and both lists are edited together.
-            int _filledAnsAIndex = LoadLevel.filledAnswerList.IndexOf(LoadLevel.answerList[ansA_ActualIndex]);
-            LoadLevel.answerList[ansA_ActualIndex].GetComponent<Button>().interactable = false;
-            LoadLevel.answerList[ansA_ActualIndex].GetComponentInChildren<Text>().text = string.Empty;
-            LoadLevel.filledAnswerList.Remove(LoadLevel.answerList[ansA_ActualIndex]);
+            int _filledAnsAIndex = LoadLevel.filledAnswerList.IndexOf(LoadLevel.answerList[sourceAnsActualIndex]);
+            LoadLevel.answerList[sourceAnsActualIndex].GetComponent<Button>().interactable = false;
+            LoadLevel.answerList[sourceAnsActualIndex].GetComponentInChildren<Text>().text = string.Empty;
+            LoadLevel.filledAnswerList.Remove(LoadLevel.answerList[sourceAnsActualIndex]);
 
             string _usedLetterAName = LoadLevel.usedLetterList[_filledAnsAIndex].name;
             LoadLevel.usedLetterList.Remove(LoadLevel.usedLetterList[_filledAnsAIndex]);
@@ -442,7 +441,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 }
             }
 
-            LoadLevel.answerList[tempAnsIndex].GetComponentInChildren<Text>().text = string.Empty + levelAnswer[tempAnsIndex];
+            LoadLevel.answerList[tempAnsIndex].GetComponentInChildren<Text>().text = levelAnswer[tempAnsIndex];
             LoadLevel.answerList[tempAnsIndex].GetComponentInChildren<Text>().color = new Color(1, 1, 0, 1);
 
             LoadLevel.filledAnswerList.Add(LoadLevel.answerList[tempAnsIndex]);
@@ -454,7 +453,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
             // already placed in another slot must stay where it is.
             for (int i = 0; i < LoadLevel.letterList.Length; i++)
             {
-                if(LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
+                if(LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == levelAnswer[tempAnsIndex])
                 {
                     checkletterListIndex = i;
                     break;
@@ -507,7 +506,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 }
             }
 
-            LoadLevel.answerList[tempAnsIndex].GetComponentInChildren<Text>().text = string.Empty + levelAnswer[tempAnsIndex];
+            LoadLevel.answerList[tempAnsIndex].GetComponentInChildren<Text>().text = levelAnswer[tempAnsIndex];
             LoadLevel.answerList[hintAnsActualIndex].interactable = false;
             LoadLevel.answerList[hintAnsActualIndex].GetComponentInChildren<Text>().color = new Color(1, 1, 0, 1);
 
@@ -517,7 +516,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
             int checkletterListIndex = 0;
             for (int i = 0; i < LoadLevel.letterList.Length; i++)
             {
-                if (LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == string.Empty + levelAnswer[tempAnsIndex])
+                if (LoadLevel.unUsedLetterList.Contains(LoadLevel.letterList[i]) && LoadLevel.letterList[i].GetComponentInChildren<Text>().text == levelAnswer[tempAnsIndex])
                 {
                     checkletterListIndex = i;
                     break;
@@ -570,20 +569,20 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 LoadLevel.answerList[hintAnsActualIndex].GetComponentInChildren<Text>().text = string.Empty;
 
 
-                int ansAn_ActualIndex = 0;
+                int sourceAnsActualIndex = 0;
                 for (int i = 0; i < LoadLevel.answerList.Length; i++)
                 {
                     if ((LoadLevel.answerList[i].GetComponentInChildren<Text>().text == hintText)
                     && (!ansListOfGivenHint.Contains(LoadLevel.answerList[i])))
                     {
-                        ansAn_ActualIndex = i;
+                        sourceAnsActualIndex = i;
                         break;
                     }
                 }
-                _filledAnsAIndex = LoadLevel.filledAnswerList.IndexOf(LoadLevel.answerList[ansAn_ActualIndex]);
-                LoadLevel.answerList[ansAn_ActualIndex].GetComponent<Button>().interactable = false;
-                LoadLevel.answerList[ansAn_ActualIndex].GetComponentInChildren<Text>().text = string.Empty;
-                LoadLevel.filledAnswerList.Remove(LoadLevel.answerList[ansAn_ActualIndex]);
+                _filledAnsAIndex = LoadLevel.filledAnswerList.IndexOf(LoadLevel.answerList[sourceAnsActualIndex]);
+                LoadLevel.answerList[sourceAnsActualIndex].GetComponent<Button>().interactable = false;
+                LoadLevel.answerList[sourceAnsActualIndex].GetComponentInChildren<Text>().text = string.Empty;
+                LoadLevel.filledAnswerList.Remove(LoadLevel.answerList[sourceAnsActualIndex]);
 
                 string _usedLetterAName = LoadLevel.usedLetterList[_filledAnsAIndex].name;
                 LoadLevel.usedLetterList.Remove(LoadLevel.usedLetterList[_filledAnsAIndex]);

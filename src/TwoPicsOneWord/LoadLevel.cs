@@ -97,12 +97,12 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 UIManager_LevelSelection.currentLevelSelected == "1")
             {
                 Debug.Log("if");
-                firstWordText.font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath()); ;
+                firstWordText.font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
                 firstWordText.fontSize = Mathf.RoundToInt(firstWordText.fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
                 firstWordText.text = (string.Empty + firstWord);
 
 
-                secondWordText.font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath()); ;
+                secondWordText.font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
                 secondWordText.fontSize = Mathf.RoundToInt(secondWordText.fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
                 secondWordText.text = (string.Empty + secondWord);
                 Debug.Log("if --> " + firstWordText.text + "  --> " + secondWordText.text);
@@ -185,10 +185,10 @@ namespace AllInOneWordGame.TwoPicsOneWord
             answerList = new Button[levelAnswer.Count];
             for (int i = 0; i < levelAnswer.Count; i++)
             {
-                GameObject letterButton = Instantiate(answerLetterPrefab, GameObject.Find("AnswerPanel").transform) as GameObject;
+                GameObject letterButton = Instantiate(answerLetterPrefab, GameObject.Find("AnswerPanel").transform);
                 letterButton.name = "AnswerLetter_" + i;
                 letterButton.GetComponent<Button>().interactable = false;
-                letterButton.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath()); ;
+                letterButton.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
                 letterButton.GetComponentInChildren<Text>().fontSize = Mathf.RoundToInt(letterButton.GetComponentInChildren<Text>().fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
                 letterButton.GetComponentInChildren<Text>().text = string.Empty;
 
@@ -253,8 +253,8 @@ namespace AllInOneWordGame.TwoPicsOneWord
             for (int i = 1; i <= tempListCount; i++)
             {
                 int ranIndex = Random.Range(0, tempList.Count);
-                alphabets.Add(tempList[ranIndex].ToString());
-                tempList.Remove(tempList[ranIndex].ToString());
+                alphabets.Add(tempList[ranIndex]);
+                tempList.Remove(tempList[ranIndex]);
             }
 
             eligibleAlphabets = alphabets;
@@ -264,10 +264,10 @@ namespace AllInOneWordGame.TwoPicsOneWord
             // totalLetterButtonCount entries when the pool is large enough.
             for (int i = 0; i < eligibleAlphabets.Count; i++)
             {
-                GameObject btnObj = GameObject.Find(string.Empty + letterList[i].name);
-                btnObj.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath()); ;
+                GameObject btnObj = GameObject.Find(letterList[i].name);
+                btnObj.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
                 btnObj.GetComponentInChildren<Text>().fontSize = Mathf.RoundToInt(btnObj.GetComponentInChildren<Text>().fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
-                btnObj.GetComponentInChildren<Text>().text = (string.Empty + eligibleAlphabets[i]);
+                btnObj.GetComponentInChildren<Text>().text = eligibleAlphabets[i];
             }
         }
 
@@ -296,7 +296,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
             // the letter in usedLetterList, the two lists stay index-aligned.
             filledAnswerList.Add(answerList[availableAnswerBlockIndex]);
             answerList[availableAnswerBlockIndex].interactable = true;
-            GameObject.Find(answerList[availableAnswerBlockIndex].name).GetComponentInChildren<Text>().text = (selectedLetter);
+            GameObject.Find(answerList[availableAnswerBlockIndex].name).GetComponentInChildren<Text>().text = selectedLetter;
 
             availableAnswerBlockIndex = FindFirstAnswerBlockBlankSpace();
 
@@ -364,7 +364,7 @@ namespace AllInOneWordGame.TwoPicsOneWord
             int answerIndex = -1;
             for (int i = 0; i < answerList.Length; i++)
             {
-                if (GameObject.Find(string.Empty + answerList[i].name).GetComponentInChildren<Text>().text == string.Empty)
+                if (GameObject.Find(answerList[i].name).GetComponentInChildren<Text>().text == string.Empty)
                 {
                     answerIndex = i;
                     break;
@@ -680,10 +680,10 @@ namespace AllInOneWordGame.TwoPicsOneWord
 
             int level_number = UIManager_LevelSelection.currentLevelNumber;
 
-            int first_column_number;
+            int row_number;
 
-            int img_width;
-            int img_height;
+            int img_x;
+            int img_y;
 
             int piece_low_val;
 
@@ -691,13 +691,13 @@ namespace AllInOneWordGame.TwoPicsOneWord
             // multiple of 5 belongs to the row before, so level 10 also gives row 1.
             if (level_number % noLevelPerRow == 0)
             {
-                first_column_number = (level_number / noLevelPerRow);
-                first_column_number--;
+                row_number = (level_number / noLevelPerRow);
+                row_number--;
 
             }
             else
             {
-                first_column_number = (level_number / noLevelPerRow);
+                row_number = (level_number / noLevelPerRow);
             }
 
             // Finds the 1-based position within the row, then the 1-based index of that level's
@@ -716,18 +716,18 @@ namespace AllInOneWordGame.TwoPicsOneWord
                 // Sprite rects are measured from the bottom-left corner, so earlier rows sit
                 // higher on the sheet. Level 7 gives x = (3 - 1) * 200 = 400 and y = (5 - 1) * 200
                 // = 800 for the first tile, and x = 600 for the second.
-                img_width = (piece_low_val - 1) * imgSize;
-                img_height = (noLevelPerRow - first_column_number) * imgSize;
+                img_x = (piece_low_val - 1) * imgSize;
+                img_y = (noLevelPerRow - row_number) * imgSize;
 
                 if (i == 0)
                 {
-                    Sprite newSprite = Sprite.Create(tex, new Rect(img_width, img_height, imgSize, imgSize), new Vector2(0.5f, 0.5f));
+                    Sprite newSprite = Sprite.Create(tex, new Rect(img_x, img_y, imgSize, imgSize), new Vector2(0.5f, 0.5f));
                     image1.sprite = newSprite;
 
                 }
                 else
                 {
-                    Sprite newSprite = Sprite.Create(tex, new Rect(img_width, img_height, imgSize, imgSize), new Vector2(0.5f, 0.5f));
+                    Sprite newSprite = Sprite.Create(tex, new Rect(img_x, img_y, imgSize, imgSize), new Vector2(0.5f, 0.5f));
                     image2.sprite = newSprite;
                 }
                 // The second picture is the tile immediately to the right of the first.
