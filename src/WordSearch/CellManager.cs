@@ -112,8 +112,8 @@ namespace AllInOneWordGame.WordSearch
             if ((startCell != null) && (endCell != null) && (startCell != endCell) && IsDrawableEndCell(startCell.GetComponent<CellManager>().cellCoordinatesInGrid, endCell.GetComponent<CellManager>().cellCoordinatesInGrid) && IsWordDetected(startCell.GetComponent<CellManager>().cellCoordinatesInGrid, endCell.GetComponent<CellManager>().cellCoordinatesInGrid))
             {
                 float X;
-                Vector3 child = startCell.transform.localScale;
-                X = child.x;
+                Vector3 localScale = startCell.transform.localScale;
+                X = localScale.x;
                 float Z = -5.2f;
                 // Create a game object with the line renderer and store all the start and end points
                 LineRenderer lineRenderer = new GameObject("myLineRenderer").AddComponent<LineRenderer>();

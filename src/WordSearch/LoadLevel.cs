@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,7 +27,7 @@ namespace AllInOneWordGame.WordSearch
         /// Static so other components can read it. It is rebuilt in Start so words from a previous
         /// level do not carry over.
         /// </summary>
-        public static System.Collections.Generic.List<string> wordList;
+        public static List<string> wordList;
 
         public static bool isLevelCleared;
 
@@ -53,7 +54,7 @@ namespace AllInOneWordGame.WordSearch
 
             languageIndex = ConfigManager.LANGUAGES_UI.IndexOf(UIManager_HomeScene.currentLanguageSelected);
 
-            wordList = new System.Collections.Generic.List<string>();
+            wordList = new List<string>();
 
             // Must run first: it sets rowCount, columnCount and allWordsData, which every later
             // step reads.
@@ -77,7 +78,7 @@ namespace AllInOneWordGame.WordSearch
                 AdMobManager.Instance.RequestInterstitial();
                 hintButton.transform.localPosition = new Vector3(1000f, 730f, 0);
                 jsonString = databaseManager.GetTwoPlayerLevelData(UIManager_PackSelection.currentGameModeSelected);
-                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected + "_" + "TwoPlayer", "Level Loaded");
+                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected + "_TwoPlayer", "Level Loaded");
             }
             else
             {
@@ -88,7 +89,7 @@ namespace AllInOneWordGame.WordSearch
                     AdMobManager.Instance.RequestInterstitial();
                 }
                 jsonString = databaseManager.GetLevelData(UIManager_PackSelection.currentGameModeSelected, UIManager_PackSelection.currentGameDifficultySelected, UIManager_PackSelection.currentPackSelected, UIManager_LevelSelection.currentLevelSelected);
-                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, UIManager_PackSelection.currentGameModeSelected + "_" + UIManager_PackSelection.currentGameDifficultySelected + "_" + "Pack-" + UIManager_PackSelection.currentPackSelected + " : " + string.Concat("Level-", UIManager_LevelSelection.currentLevelSelected) + " " + "Loaded");
+                MyJSONCalls.Instance.JSONCallLog(UIManager_HomeScene.currentLanguageSelected + "_" + UIManager_HomeScene.currentGamePlaySelected, UIManager_PackSelection.currentGameModeSelected + "_" + UIManager_PackSelection.currentGameDifficultySelected + "_Pack-" + UIManager_PackSelection.currentPackSelected + " : Level-" + UIManager_LevelSelection.currentLevelSelected + " Loaded");
             }
 
             allWordsData = JsonUtility.FromJson<AllWords>(jsonString);
@@ -97,8 +98,7 @@ namespace AllInOneWordGame.WordSearch
 
             for (var i = 0; i < allWordsData.allWordsList.Count; i++)
             {
-                Word jsonParsedData = new Word();
-                jsonParsedData = allWordsData.allWordsList[i];
+                Word jsonParsedData = allWordsData.allWordsList[i];
                 // Letters are stored comma-separated so that one cell can hold a multi-character
                 // letter. The displayed word joins them, so "A,P,P,L,E" becomes "APPLE".
                 var wordStr = jsonParsedData.wordString.Replace(",", string.Empty);
@@ -186,8 +186,7 @@ namespace AllInOneWordGame.WordSearch
             // (5,2).
             for (var i = 0; i < allWordsData.allWordsList.Count; i++)
             {
-                Word jsonParsedData = new Word();
-                jsonParsedData = allWordsData.allWordsList[i];
+                Word jsonParsedData = allWordsData.allWordsList[i];
                 // Each split entry fills exactly one cell. The entry count must equal the number
                 // of cells between start and end, or indexing runs past the array or leaves cells
                 // unchanged.
@@ -389,15 +388,15 @@ namespace AllInOneWordGame.WordSearch
         {
             for (var i = 0; i < allWordsData.allWordsList.Count; i++)
             {
-                var wordOject = Instantiate(wordToBeSearchedPrefab, wordToBeSearchedHolder.transform);
+                var wordObject = Instantiate(wordToBeSearchedPrefab, wordToBeSearchedHolder.transform);
                 // wordList was filled in the same order as allWordsList, so index i names the same
                 // word in both.
-                wordOject.name = wordList[i];
-                wordOject.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
+                wordObject.name = wordList[i];
+                wordObject.GetComponentInChildren<Text>().font = (Font)Resources.Load(UIManager_HomeScene.myLanguage.GetFontPath());
                 // Scales the prefab's font size by the language's percentage and rounds to a whole
                 // size. For example, 40 * 0.8 = 32.
-                wordOject.GetComponentInChildren<Text>().fontSize = Mathf.RoundToInt(wordOject.GetComponentInChildren<Text>().fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
-                wordOject.GetComponentInChildren<Text>().text = wordList[i];
+                wordObject.GetComponentInChildren<Text>().fontSize = Mathf.RoundToInt(wordObject.GetComponentInChildren<Text>().fontSize * UIManager_HomeScene.myLanguage.GetFontSizePercentage());
+                wordObject.GetComponentInChildren<Text>().text = wordList[i];
             }
         }
     }
