@@ -200,62 +200,62 @@ namespace AllInOneWordGame
 			int crosswordMH = PlayerPrefs.GetInt ("HardPack1");
 			
 			//Crossword
-			int temp = 0;
+			int fullPackCount = 0;
 			int newTotalLevel;
 			// Each old pack holds 50 levels and counts only once the one before it is full.
-			// Example: Completedlevel 50, Pack2 50, Pack3 20 gives temp 2 and a total of 2*50+20 =
-			// 120.
+			// Example: Completedlevel 50, Pack2 50, Pack3 20 gives fullPackCount 2 and a total of
+			// 2*50+20 = 120.
 			if (PlayerPrefs.GetInt ("Completedlevel") >= 50) {
-				temp = 1;
+				fullPackCount = 1;
 				if (PlayerPrefs.GetInt ("Pack2") >= 50) {
-					temp = 2;
+					fullPackCount = 2;
 					if (PlayerPrefs.GetInt ("Pack3") >= 50) {
-						temp = 3;
+						fullPackCount = 3;
 						if (PlayerPrefs.GetInt ("Pack4") >= 50) {
-							temp = 4;
+							fullPackCount = 4;
 							if (PlayerPrefs.GetInt ("Pack5") >= 50) {
-								temp = 5;
+								fullPackCount = 5;
 								if (PlayerPrefs.GetInt ("Pack6") >= 50) {
-									temp = 6;
+									fullPackCount = 6;
 									if (PlayerPrefs.GetInt ("Pack7") >= 50) {
-										temp = 7;
+										fullPackCount = 7;
 										if (PlayerPrefs.GetInt ("Pack8") >= 50) {
-											temp = 8;
+											fullPackCount = 8;
 											if (PlayerPrefs.GetInt ("Pack9") >= 50) {
-												temp = 9;
+												fullPackCount = 9;
 												// Pack10 is the last old pack, so both branches add
 												// its count the same way, up to 9*50+Pack10.
 												if (PlayerPrefs.GetInt ("Pack10") >= 50) {
-													newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack10");
+													newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack10");
 												} else {
-													newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack10");
+													newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack10");
 												}
 											} else {
-												newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack9");
+												newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack9");
 											}
 										} else {
-											newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack8");
+											newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack8");
 										}
 									} else {
-										newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack7");
+										newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack7");
 									}
 								} else {
-									newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack6");
+									newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack6");
 								}
 							} else {
-								newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack5");
+								newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack5");
 							}
 						} else {
-							newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack4");
+							newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack4");
 						}
 					} else {
-						newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack3");
+						newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack3");
 					}
 				} else {
-					newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Pack2");
+					newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Pack2");
 				}
 			} else {
-				newTotalLevel = temp * 50 + PlayerPrefs.GetInt ("Completedlevel");
+				newTotalLevel = fullPackCount * 50 + PlayerPrefs.GetInt ("Completedlevel");
 			}
 
 			int CW_MR_Easy_Pack_1 = 0;
@@ -823,14 +823,12 @@ namespace AllInOneWordGame
 		}
 
 		/// <summary>
-		/// Restores coins, logs the session and updates the daily attempt count. user_bool is true
-		/// only on the migration path.
+		/// Restores coins, logs the session and updates the daily attempt count. isFirstTimeUser is
+		/// true only on the migration path.
 		/// </summary>
-		private IEnumerator LoadHomeScene (int user_coins, bool user_bool)
+		private IEnumerator LoadHomeScene (int user_coins, bool isFirstTimeUser)
 		{
-			// Only the path is used below, and fileInfo is never read.
 			string filepath = Application.persistentDataPath + "/MyFinal.json";
-			FileInfo fileInfo = new FileInfo(filepath);
 
 			yield return new WaitForSeconds (0.2f);
 
@@ -848,7 +846,7 @@ namespace AllInOneWordGame
 			// the migration path, which passes true, gets the starting coins.
 			if(user_coins == 0)//Existing User has zero coin value and First Time User also has zero value
 			{
-				if(user_bool)//True for First Time User
+				if(isFirstTimeUser)//True for First Time User
 				{
 					// ConvertCoinToHint checks this marker to tell a first-time user apart.
 					hintDialogueText = "new";//firstTime
